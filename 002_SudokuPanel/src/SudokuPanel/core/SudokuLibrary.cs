@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Collections;
+
+namespace SudokuPanel
+{
+    public class SudokuLibrary : IEnumerable
+    {
+        XmlDocument xmlDoc = new XmlDocument();
+        XmlNode root;
+        string strLibraryFile = "";
+        Int32 _lvl;
+
+
+        public readonly int library_version = 1;
+
+        public SudokuLibrary(string strLibraryFile, Int32 lvl)
+        {
+            this.strLibraryFile = strLibraryFile;
+            _lvl = lvl;
+            Reload();
+        }
+
+        public static void removeSudokuPrefix(ref string strSudoku)
+        {
+            if (strSudoku.StartsWith("KLSUDOKU"))
+                strSudoku=strSudoku.TrimStart(@"KLSUDOKU".ToCharArray());
+        }
+
+        public void Save()
+        {
+            xmlDoc.Save(strLibraryFile);
+        }
+
+        public void Reload()
+        {
+            if (File.Exists(strLibraryFile))
+            {
+                try
+                {
+                    xmlDoc.Load(strLibraryFile);
+                }
+                catch (Exception)
+                {
+                    xmlDoc = new XmlDocument();
+                }
+            }
+            else
+                xmlDoc = new XmlDocument();
+
+            root = xmlDoc.SelectSingleNode("lvl");
+            if (root != null)
+            {
+                string ss=((XmlElement)root).GetAttribute("library_version");
+                if (ss == "" || pubfun.str2int(ss) != library_version)               
+                {
+                    xmlDoc = new XmlDocument();
+                    root = null;
+                }
+            }
+
+            if (root == null)
+            {
+                XmlElement root = xmlDoc.CreateElement("lvl");
+                root.SetAttribute("value", _lvl.ToString());
+                root.SetAttribute("library_version", library_version.ToString());
+                this.root = root;
+                xmlDoc.AppendChild(this.root);
+            }
+        }
+
+        public XmlNode insertSudoku(string strSudoku, bool save)
+        {
+            XmlNode root1 = xmlDoc.CreateElement("KLSUDOKU" + strSudoku);
+            root.AppendChild(root1);
+            if (save)
+                Save();
+            return root1;
+        }
+
+        public XmlNode getSudoku(string strSudoku)
+        {
+            return root.SelectSingleNode("KLSUDOKU"+strSudoku);
+        }
+
+        public XmlNode randGetSudoku()
+        {
+            Random rnd= new Random(); 
+            int r = rnd.Next(0, this.Count);
+            return root.ChildNodes[r];
+        }
+
+        public bool removeSudoku(string strSudoku)
+        {
+            try
+            {
+                XmlNode root1=getSudoku(strSudoku);
+                if (root1 == null) return false;
+                root.RemoveChild(root1);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool removeSudoku(XmlNode xn)
+        {
+            try
+            {
+                root.RemoveChild(xn);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public int Count
+        {
+            get
+            {
+                return root.ChildNodes.Count;
+            }
+        }
+
+        public bool remvoeAll()
+        {
+            if (root != null)
+            {
+                root.RemoveAll();
+                return true;
+            }
+            return false;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            foreach (XmlNode xn in root)
+                yield return xn;
+        }
+    }
+
+}
