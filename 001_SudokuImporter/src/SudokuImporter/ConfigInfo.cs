@@ -76,7 +76,7 @@ namespace SudokuImporter
             for (int i = 1; i <= lvlList.Length; i++)
             {
                 String strXML = this["lvl_" + i + "_xml", ("lvl" + i + ".xml")];
-                sslibL[i - 1] = new SudokuLibrary(m_props["workpath"] + "\\" + strXML, i);
+                sslibL[i - 1] = new SudokuLibrary(Path.Combine((String)m_props["workpath"], strXML), i);
             }
             int num = SudokuPanel.pubfun.str2int(this["sl_num", "100"]);
             int interval = SudokuPanel.pubfun.str2int(this["sl_check_interval", "10000"]);
@@ -230,7 +230,7 @@ namespace SudokuImporter
         public void Load()
         {
 
-            strXmlFilename = m_props["workpath"] + "\\" + "Config.xml";
+            strXmlFilename = Path.Combine((String)m_props["workpath"], "Config.xml");
             xmlDoc = new XmlDocument();
             if (File.Exists(strXmlFilename))
             {

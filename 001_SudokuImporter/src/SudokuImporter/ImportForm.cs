@@ -59,7 +59,7 @@ namespace SudokuImporter
             for (int i = 1; i <= ConfigInfo.lvlList.Length; i++)
             {
                 string strXML = ci["lvl_" + i + "_xml", ("lvl" + i + ".xml")];
-                sslibL[i - 1] = new SudokuLibrary(ci["workpath"] + "\\" + strXML, i);
+                sslibL[i - 1] = new SudokuLibrary(Path.Combine(ci["workpath"], strXML), i);
             }
             int c = 0;
             int lvl;
@@ -120,7 +120,7 @@ namespace SudokuImporter
             for (int i = 1; i <= ConfigInfo.lvlList.Length; i++)
             {
                 string strXML = ci["lvl_" + i + "_xml", ("lvl" + i + ".xml")];
-                sslibL[i - 1] = new SudokuLibrary(ci["workpath"] + "\\" + strXML, i);
+                sslibL[i - 1] = new SudokuLibrary(Path.Combine(ci["workpath"], strXML), i);
             }
             int c = 0;
             String fileName = ofd.FileName;

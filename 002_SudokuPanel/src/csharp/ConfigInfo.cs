@@ -127,7 +127,7 @@ namespace SudokuPanel
                     this["new_package_url"] = "";
                     // 访问软件发布网站, 并读取配置列表
                     WebClient wc = new WebClient();
-                    string filenamePackageList = m_props["workpath"] + "\\PackageList.xml";
+                    string filenamePackageList = Path.Combine((string)m_props["workpath"], "PackageList.xml");
                     Uri uriPackageList = new Uri(this["packagelist", "http://packages.example/PackageList.xml"]);
                     wc.DownloadFile(uriPackageList, filenamePackageList);
                     if (File.Exists(filenamePackageList))
@@ -203,7 +203,7 @@ namespace SudokuPanel
             for (int lvl = 1; lvl <= ConfigInfo.lvlList.Length; lvl++)
             {
                 string lvlFilename = this["lvl_" + lvl + "_xml", "lvl" + lvl + ".xml"];
-                arrSL[lvl - 1] = new SudokuLibrary(this.m_props["workpath"] + "\\" + lvlFilename, lvl);
+                arrSL[lvl - 1] = new SudokuLibrary(Path.Combine((string)this.m_props["workpath"], lvlFilename), lvl);
             }
 
             // 取得每一级难度需要的最小数量, 以及每次挑战的时间间隔
@@ -373,8 +373,8 @@ namespace SudokuPanel
         }
         public void Load()
         {
-            const string CONSTXMLFILENAME = "\\Config.xml";             // 取用程序目录的下级目录
-            strXmlFilename = m_props["workpath"] + CONSTXMLFILENAME; // 保存xml文件路径
+            const string CONSTXMLFILENAME = "Config.xml";             // 取用程序目录的下级目录
+            strXmlFilename = Path.Combine((string)m_props["workpath"], CONSTXMLFILENAME); // 保存xml文件路径
 
             xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;

@@ -2821,6 +2821,8 @@ namespace SudokuPanel
 
         private void SudokuPanel_SizeChanged(object sender, EventArgs e)
         {
+            if (m_cellsets == null)     // Mono 在 InitializeComponent 里按字体缩放窗口, 此时面板还没有建立
+                return;
             this.SuspendLayout();
 
             //计算面板偏移量  
@@ -2848,7 +2850,7 @@ namespace SudokuPanel
             while (true)
             {
                 scFont = new Font("宋体", best_scSize, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                if (scFont.Height > cM + 1) break;
+                if (new Font("宋体", best_scSize + 0.1f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))).Height >= cM) break;   // Mono 不画高过格子的字
                 best_scSize += 0.1f;
             }
             //定义一个格子的最佳字体，以避免计算时因字体过大而超界  
@@ -2857,7 +2859,7 @@ namespace SudokuPanel
             while (true)
             {
                 ft = new Font("宋体", best_cSize, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                if (ft.Height > cC + 1) break;
+                if (new Font("宋体", best_cSize + 0.1f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))).Height >= cC - 2) break;
 
                 best_cSize += 0.1f;
             }
