@@ -1773,6 +1773,7 @@ namespace SudokuPanel
             if (node != null)
             {
                 sudoList.removeSudoku(node);
+                sudoList.Save();
             }
 
             SudokuLibrary top_100 = new SudokuLibrary(ci["top_" + nLvlInfo + "_xml", "top" + nLvlInfo + ".xml"], 0);
