@@ -234,4 +234,24 @@ public class GameTests
         Assert.Equal(Solution(Blank), f.m_puzzle[Blank]);
         f.Dispose();
     }
+
+    [Fact]
+    public void Background_library_files_generated_unique_puzzles_while_the_player_is_idle()
+    {
+        Home.Ready();
+        string dir = Path.Combine(Home.Dir, "library");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "Config.xml"), "<Config><sl_num value=\"1\" /><sl_check_interval value=\"500\" /></Config>");
+        ConfigInfo ci = (ConfigInfo)Home.Start(typeof(ConfigInfo), dir);
+        ci.notifyWorking(true);
+        string[] files = Enumerable.Range(1, 5).Select(i => Path.Combine(dir, "lvl" + i + ".xml")).ToArray();
+        Home.Wait(() => files.Any(p => File.Exists(p) && File.ReadAllText(p).Contains("KLSUDOKU")), 120);
+        ci.notifyExit();
+        foreach (string p in files.Where(File.Exists))
+        {
+            SudokuLibrary lib = new SudokuLibrary(p, 0);
+            foreach (System.Xml.XmlNode n in lib)
+                Assert.Equal(1, new dlx_solver().solution_count(n.Name.Substring("KLSUDOKU".Length)));
+        }
+    }
 }
