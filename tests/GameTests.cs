@@ -246,6 +246,12 @@ public class GameTests
         ci.notifyWorking(true);
         string[] files = Enumerable.Range(1, 5).Select(i => Path.Combine(dir, "lvl" + i + ".xml")).ToArray();
         Home.Wait(() => files.Any(p => File.Exists(p) && File.ReadAllText(p).Contains("KLSUDOKU")), 120);
+        ci.notifyWorking(false);
+        System.Threading.Thread.Sleep(3000);
+        string other = files.First(p => !File.Exists(p) || !File.ReadAllText(p).Contains("KLSUDOKU"));
+        File.WriteAllText(other, "<lvl value=\"0\" library_version=\"1\"><KLSUDOKU" + Home.Easy + " /></lvl>");
+        System.Threading.Thread.Sleep(3000);    // 后台线程不能用它的旧内容覆盖别人写入的题库
+        Assert.Contains(Home.Easy, File.ReadAllText(other));
         ci.notifyExit();
         foreach (string p in files.Where(File.Exists))
         {

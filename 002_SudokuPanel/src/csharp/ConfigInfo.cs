@@ -220,6 +220,7 @@ namespace SudokuPanel
                 {
                     for (int lvl = 0; lvl < arrSL.Length; lvl++)
                     {
+                        arrSL[lvl].Reload();    // 游戏和导入工具也会改写题库文件
                         int cnt = 0;
                         if (arrSL[lvl].Count < sl_num)
                         {
