@@ -104,6 +104,7 @@ public class RuleTests
     [InlineData("......4.2...7..3....9.12..741..6..2.8....7.....6.8....3...5...8.9.4.1.35..1......", "UniqueRectangle4")]
     [InlineData(".4.8.............51.564...........6442836.5..9.....7...8...5..9..9.....8.....314.", "UniqueRectangle6")]
     [InlineData(".5......9..7..91......4.6.....19.38.6..4.....8.5.2...4.2..8...54.........819..4..", "UniqueRectangle7")]
+    [InlineData("...42..9..1..5..48..9..86.5..........84.1....2.17.58..7.6..............1...96...4", "XYZ_Wing X_Chain")]     // B1,B4,E1,E4 占四个九宫，不是唯一矩形
     public void Every_deduction_of_the_named_techniques_agrees_with_the_solution(string str, string helpers)
     {
         string answer = new dlx_solver().do_solve(str);

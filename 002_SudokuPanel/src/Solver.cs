@@ -1318,7 +1318,7 @@ namespace SudokuPanel
 				{
 					for (int y = n.xy.Y + 1; y <= 9; ++y)
 					{
-						if ((x -1) / 3 + 1 == p.X && (y - 1) / 3 + 1 == p.Y)
+						if (((x - 1) / 3 + 1 == p.X) == ((y - 1) / 3 + 1 == p.Y))  // 矩形必须正好占两个九宫
 							continue;
 						if (nums[x - 1, y - 1].value > 0)
 							continue;
