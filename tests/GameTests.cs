@@ -74,6 +74,24 @@ public class GameTests
     }
 
     [Fact]
+    public void Start_on_an_empty_library_grades_the_generated_game_and_files_its_score_under_that_level()
+    {
+        Home.Ready();
+        ConfigInfo.Instance()["lvl"] = "4";
+        Home.Library("lvl4.xml");
+        SudokuPanel.SudokuPanel f = Home.Panel();
+        string p = f.m_puzzle.exportPuzzleCompact(), solved = new dlx_solver().do_solve(p);
+        int lvl = 0;
+        Home.Wait(() => (lvl = System.Array.IndexOf(ConfigInfo.lvlList, f.Text.Split(' ')[0]) + 1) > 0, 60);
+        Assert.Equal(ConfigInfo.lvlList[lvl - 1] + " GalraNo" + p, f.Text);
+        for (int i = 0; i < 81; ++i)
+            if (p[i] == '.')
+                Enter(f, new Point(i % 9 + 1, i / 9 + 1), solved[i] - '0');
+        Assert.Contains("<KLSUDOKU" + p.Replace('.', '0') + " seconds=", Home.Read("top" + lvl + ".xml"));   // 生成的题以 0 表示空格
+        f.Dispose();
+    }
+
+    [Fact]
     public void Restart_clears_the_entries_and_keeps_the_givens()
     {
         SudokuPanel.SudokuPanel f = Easy();

@@ -1478,20 +1478,20 @@ namespace SudokuPanel
                 else
                 {
                     str = generator.do_dlx_generator(ref solved_str);
-                    StartGetLvlThread();
                     nLvlInfo = 0;
                 }
             }
             else
             {
                 str = generator.do_dlx_generator(ref solved_str);
-                StartGetLvlThread();
                 nLvlInfo = 0;
             }
             if (startPuzzle(str))
             {
                 if (nLvlInfo > 0 && nLvlInfo <= ConfigInfo.lvlList.Length)
                     this.Text = get_lvl_str(nLvlInfo) + " " + this.Text;
+                else if (nLvlInfo == 0)
+                    StartGetLvlThread();
             }
         }
 
