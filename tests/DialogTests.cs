@@ -13,6 +13,7 @@ public class DialogTests
     public void Options_are_kept_in_the_config_file()
     {
         SudokuPanel.SudokuPanel f = Home.Panel();
+        ConfigInfo.Instance()["lvl"] = "1";   // 其他测试可能已把难度设为 4
         Home.OnModal(d =>
         {
             Home.Find<RadioButton>(d, "lvlRadio3").Checked = true;
