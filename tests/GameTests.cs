@@ -158,6 +158,10 @@ public class GameTests
         Assert.Contains("解题步骤：", steps);
         Assert.Contains(Home.Easy, steps);
         Assert.Contains(Status(f), steps);
+        Assert.DoesNotContain("[注意：当前解题步骤存在错误！]", steps);
+        Enter(f, Blank2, 2);                 // A4 应为 6
+        Home.Click(f, "编辑", "复制解题过程");
+        Assert.Contains("[注意：当前解题步骤存在错误！]", Clipboard.GetText());
         f.Dispose();
     }
 
@@ -256,16 +260,13 @@ public class GameTests
     [Fact]
     public void Background_library_files_generated_unique_puzzles_while_the_player_is_idle()
     {
-        Home.Ready();
         string dir = Path.Combine(Home.Dir, "library");
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Config.xml"), "<Config><sl_num value=\"1\" /><sl_check_interval value=\"500\" /></Config>");
-        ConfigInfo ci = (ConfigInfo)Home.Start(typeof(ConfigInfo), dir);
+        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_num value=\"1\" /><sl_check_interval value=\"500\" />");
         ci.notifyWorking(true);
         string[] files = Enumerable.Range(1, 5).Select(i => Path.Combine(dir, "lvl" + i + ".xml")).ToArray();
         Home.Wait(() => files.Any(p => File.Exists(p) && File.ReadAllText(p).Contains("KLSUDOKU")), 120);
         ci.notifyWorking(false);
-        System.Threading.Thread.Sleep(3000);
+        System.Threading.Thread.Sleep(8000);    // 等正在生成的题目做完
         string other = files.First(p => !File.Exists(p) || !File.ReadAllText(p).Contains("KLSUDOKU"));
         File.WriteAllText(other, "<lvl value=\"0\" library_version=\"1\"><KLSUDOKU" + Home.Easy + " /></lvl>");
         System.Threading.Thread.Sleep(3000);    // 后台线程不能用它的旧内容覆盖别人写入的题库

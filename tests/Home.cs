@@ -45,6 +45,15 @@ static class Home
         return ci;
     }
 
+    // 在另一个目录里按 config 启动一个 ConfigInfo 和它的后台线程
+    public static object StartIn(Type t, string dir, string config)
+    {
+        Ready();
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "Config.xml"), "<Config>" + config + "</Config>");
+        return Start(t, dir);
+    }
+
     public static void Library(string file, params string[] puzzles)
     {
         File.WriteAllText(Path.Combine(Dir, file), "<lvl value=\"0\" library_version=\"1\">" +

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using SudokuImporter;
 using Xunit;
@@ -64,6 +65,19 @@ public class ImporterTests
         Assert.Contains("一共成功导入1个题目", list);
         Assert.Contains(Home.Easy, Home.Read("lvl" + SudokuPanel.solver.get_lvl(Home.Easy) + ".xml"));
         f.Close();
+    }
+
+    [Fact]
+    public void Background_library_thread_runs_and_keeps_what_the_tool_imports()
+    {
+        string dir = Path.Combine(Home.Dir, "background");
+        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"1000\" />");
+        Home.Wait(() => File.Exists(Path.Combine(dir, "lvl5.xml")), 20);   // 第一轮检查已保存全部题库
+        new SudokuLibrary(Path.Combine(dir, "lvl1.xml"), 1).insertSudoku(Home.Easy, true);
+        Thread.Sleep(2000);
+        ci.notifyExit();
+        Assert.Contains(Home.Easy, File.ReadAllText(Path.Combine(dir, "lvl1.xml")));
+        Assert.Contains("<build_sudoku_library value=\"1\" />", File.ReadAllText(Path.Combine(dir, "Config.xml")));
     }
 
     [Fact]

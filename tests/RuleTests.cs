@@ -87,14 +87,17 @@ public class RuleTests
         Assert.Equal(puzzle.Status.ERROR, p.getPuzzleStatus());
         p.loadPuzzle(Home.Easy);
         Assert.Equal(puzzle.Status.PLAYING, p.getPuzzleStatus());
+        Assert.False(p.loadPuzzle("11"));            // 载入失败时留下原来的题目
+        Assert.Equal(Home.Easy, p.exportPuzzleCompact());
     }
 
     // 题目由程序自己的生成器产生，解题过程依次用到所列的技巧
     [Theory]
     [InlineData(".5.2.9...7........1.......5...4.6.97.....32....98....63...2...9.1..65.........82.", "IntersectionRemoval NakedPair XY_Wing")]
-    [InlineData("...42...1.63.1...8.....67....27.....5.8..24...7....3.5.5.....8....19..749...8....", "NakedTriple X_Chain XY_Chain")]
+    [InlineData("67...3.9..........8..56...4..7...4.2....4...33....5...2.1.38..6.....2.58..39...2.", "NakedTriple X_Chain XY_Chain")]
     [InlineData("3......8.9.....53......16.7.........8..346.....78...2.4...7....6.1.....3.5....8.2", "NakedQuad Forcing_Chain")]
     [InlineData(".5.........73.628.4..25..6...2.94..773.6..5.......................9..32.....8.7.1", "X_Wing XYZ_Wing")]
+    [InlineData("..4.9........8425...51..6..67....8.9.....7.2....3..5.....8...618...32....9.......", "XYZ_Wing XY_Wing")]      // 翅膀含枢纽的第二个共有候选数
     [InlineData(".9.6.........1..5.36...5...5..9...2...67.8..9.3......4..9.3.8.2..4...9..7..1.....", "SwordFish")]
     [InlineData("7...1...2..6....91.1.5.34..16.........4.....8.3.4.6....72.4..1...5...7..4..8...3.", "BUG1")]
     [InlineData(".7..............4...6..31.8.4........1...7.6...9.1658....5....2..5.619.39...3....", "HiddenPair")]

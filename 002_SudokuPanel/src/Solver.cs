@@ -1064,7 +1064,7 @@ namespace SudokuPanel
 					if (count_same_candidates != 2)
 						continue;
 					int[] cand = tmp_cands[0] < tmp_cands[2] ? new int[] { tmp_cands[0], tmp_cands[2] } : new int[] { tmp_cands[2], tmp_cands[0] };
-					int[] cand2 = tmp_cands[0] < tmp_cands[2] ? new int[] { tmp_cands[0], tmp_cands[2] } : new int[] { tmp_cands[2], tmp_cands[0] };
+					int[] cand2 = tmp_cands[1] < tmp_cands[2] ? new int[] { tmp_cands[1], tmp_cands[2] } : new int[] { tmp_cands[2], tmp_cands[1] };
 
 					//找翅膀
 					foreach (iterator rowcol in new iterator[] { new iteratorX(nums, n.xy), new iteratorY(nums, n.xy) })

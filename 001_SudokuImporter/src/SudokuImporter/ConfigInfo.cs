@@ -55,6 +55,7 @@ namespace SudokuImporter
         protected void StartThread()
         {
             chkThread = new System.Threading.Thread(this.threadMain);
+            chkThread.Start();
         }
 
         private void threadMain()
@@ -89,6 +90,7 @@ namespace SudokuImporter
                 {
                     for (int i = 0; i < sslibL.Length; i++)
                     {
+                        sslibL[i].Reload();    // 游戏和导入工具也会改写题库文件
                         c = 0;
                         if (sslibL[i].Count < num)
                         {

@@ -68,6 +68,8 @@ namespace SudokuImporter
                 if (ds.solution_count(_s) != 1)
                     continue;
                 lvl = get_lvl(_s);
+                if (lvl == 0)
+                    continue;
                 if (lvl > ConfigInfo.lvlList.Length)
                     lvl = ConfigInfo.lvlList.Length;
                 sslibL[lvl - 1].insertSudoku(_s, true);

@@ -14,6 +14,7 @@ namespace SudokuImporter
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new ImportForm());
+            ConfigInfo.Instance().notifyExit();
         }
     }
 }

@@ -75,9 +75,9 @@ namespace SudokuPanel
 
         public bool loadPuzzle(char[] pa)
         {
+            string oripuzzle = this.exportPuzzle();
             this.Clear();
             int cellsn = 0;
-            string oripuzzle = this.exportPuzzle();
             foreach (char c in pa)
             {
                 if (c == '\r' || c == '\n' || c == ',' || c == ';')

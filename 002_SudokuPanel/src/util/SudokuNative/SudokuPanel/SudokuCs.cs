@@ -2333,7 +2333,7 @@ namespace SudokuPanel
             while (hasError(ref pt) && m_current_op > 0 && m_ops.Count > 0)
             {
                 if (test)
-                    return bRet;
+                    return true;
                 int x = 0;
                 for (int i = m_ops.Count - 1; i >= 0; i--)
                 {
