@@ -15,7 +15,6 @@ namespace SudokuPanel
 		public List<List<operation>> opsteps = new List<List<operation>>();
 		public int max_recurise = 15;
 		public string logstr = "";
-		private volatile bool showdebuginfo;
 		public bool single_solution = true;
 		public static int get_lvl(string str)
 		{
@@ -115,18 +114,10 @@ namespace SudokuPanel
 					return false;
 				if (ops.Count == 0)
 					return false;
-				if (showdebuginfo)
-				{
-
-				}
 				opsteps.Add(ops);
 				foreach (operation op in ops)
 				{
 					this.ops.Add(op);
-					if (showdebuginfo)
-					{
-
-					}
 					logstr += op.info + "\r\n";
 					switch (op.m_op)
 					{
@@ -161,18 +152,10 @@ namespace SudokuPanel
 				puzzle.Status status = pz.getPuzzleStatus();
 				if (status == puzzle.Status.SUCCESS)
 				{
-					if (showdebuginfo)
-					{
-
-					}
 					return true;
 				}
 				if (status == puzzle.Status.ERROR)
 				{
-					if (showdebuginfo)
-					{
-
-					}
 					return false;
 				}
 			}
@@ -197,9 +180,6 @@ namespace SudokuPanel
 		private void helper_SingleNumber(List<operation> ops)
 		{
 			if (ops.Count > 0) return;
-			if (showdebuginfo)
-			{
-			}
 			List<iterator> iterators = new List<iterator>();
 			for (int i = 1; i <= 9; ++i)
 			{
@@ -300,9 +280,6 @@ namespace SudokuPanel
 			if (ops.Count > 0) return;
 			operation.SolveHelper helper = operation.SolveHelper.IntersectionRemoval;
 
-			if (showdebuginfo)
-			{
-			}
 			for (int z = 1; z <= 9; ++z)
 			{
 				System.Drawing.Point rowp = new System.Drawing.Point(z, 1);
@@ -362,9 +339,6 @@ namespace SudokuPanel
 						string str = "第" + pubfun.strRowName(z) + "行，候选数" + i + "只存在于第" + (r + 1) + "段，排除所在方块" + pubfun.strIteratorName(zz) + "里的数格" + pubfun.strPoints(list) +
 							"里的侯选数 " + i + "";
 
-						if (showdebuginfo)
-						{
-						}
 						operation op = new operation(helper,
 							operation.opname.set_candidate_none,
 							list.ToArray(),
@@ -417,9 +391,6 @@ namespace SudokuPanel
 						string str = "第" + z + "列，候选数" + i + "只存在于第" + (r + 1) + "段，排除所在方块" + pubfun.strIteratorName(zz) + "里的数格" + pubfun.strPoints(list) +
 							"里的侯选数 " + i + "";
 
-						if (showdebuginfo)
-						{
-						}
 						operation op = new operation(helper,
 							operation.opname.set_candidate_none,
 							list.ToArray(),
@@ -491,9 +462,6 @@ namespace SudokuPanel
 							string str = "矩形方块" + pubfun.strIteratorName(itzc) + "只在" + rowname + "行存在候选数" + i + "，" +
 								"排除第" + rowname + "行第" + ((pr.X - 1) / 3 + 1) + "段以外的数格" + pubfun.strPoints(list) + "里的候选数 " + i + "";
 
-							if (showdebuginfo)
-							{
-							}
 							operation op = new operation(helper,
 								operation.opname.set_candidate_none,
 								list.ToArray(),
@@ -547,9 +515,6 @@ namespace SudokuPanel
 							string str = "矩形方块" + pubfun.strIteratorName(itzc) + "只在" + pr.X + "列存在候选数" + i + "，" +
 								"排除第" + pr.X + "列第" + ((pr.Y - 1) / 3 + 1) + "段以外的数格" + pubfun.strPoints(list) + "里的候选数 " + i + "";
 
-							if (showdebuginfo)
-							{
-							}
 							operation op = new operation(helper,
 								operation.opname.set_candidate_none,
 								list.ToArray(),
@@ -637,7 +602,6 @@ namespace SudokuPanel
 							if (bfound && combin_cands.Count == dim)
 							{
 								List<number> ok_nums = new List<number>();
-								List<number> okokok_nums = new List<number>();
 								foreach (number n in itor)
 								{
 									bool bfound2 = false;
@@ -676,9 +640,6 @@ namespace SudokuPanel
 									string str = "在" + pubfun.strPoints(p1) + "发现" + dim + "数集，清除" + pubfun.strPoints(p2) + "里的候选数" +
 										pubfun.strListInt(combin_cands);
 
-									if (showdebuginfo)
-									{
-									}
 									operation op = new operation(helper,
 										operation.opname.set_candidate_none,
 										p2.ToArray(),
@@ -703,10 +664,6 @@ namespace SudokuPanel
 			if (ops.Count > 0) return;
 			operation.SolveHelper helper = operation.SolveHelper.HiddenPair;
 
-			if (showdebuginfo)
-			{
-			}
-
 			int[] dim_sets = { 2, 3, 4 };
 			foreach (int dim in dim_sets)
 			{
@@ -729,9 +686,6 @@ namespace SudokuPanel
 
 				for (int i = 1; i <= 9; ++i)
 				{
-					if (showdebuginfo)
-					{
-					}
 					System.Drawing.Point rowp = new System.Drawing.Point(i, 1);
 					System.Drawing.Point colp = new System.Drawing.Point(1, i);
 					System.Drawing.Point pntzp = pubfun.basepoints[i - 1];
@@ -805,9 +759,6 @@ namespace SudokuPanel
 									}
 									str += "排除候选数" + pubfun.strListInt(lst2);
 
-									if (showdebuginfo)
-									{
-									}
 									operation op = new operation(helper,
 										operation.opname.set_candidate_none,
 										p1.ToArray(),
@@ -834,14 +785,8 @@ namespace SudokuPanel
 		{
 			if (ops.Count > 0) return;
 
-			if (showdebuginfo)
-			{
-			}
 			for (int i = 1; i <= 9; ++i)
 			{
-				if (showdebuginfo)
-				{
-				}
 				List<int>[] rowcands = new List<int>[9];
 				List<int>[] colcands = new List<int>[9];
 				for (int j = 0; j < 9; ++j)
@@ -901,9 +846,6 @@ namespace SudokuPanel
 								int index = lattices[row, col];
 								found_indexes.Add(index + 1);
 								List<int> candidates = direction == 0 ? rowcands[index] : colcands[index];
-								if (showdebuginfo)
-								{
-								}
 								combin_candidates = pubfun.combin(combin_candidates, candidates);
 								count_found++;
 								if (candidates.Count == 0 || candidates.Count > dim || combin_candidates.Count > dim)
@@ -912,21 +854,12 @@ namespace SudokuPanel
 									break;
 								}
 							}
-							if (showdebuginfo)
-							{
-							}
 							if (!bfound || count_found <= 1 || combin_candidates.Count != dim)
 							{
-								if (showdebuginfo)
-								{
-								}
 								continue;
 							}
 							else
 							{
-								if (showdebuginfo)
-								{
-								}
 								List<number> others = new List<number>();
 								List<number> ok_nums = new List<number>();
 								List<iterator> itors = new List<iterator>();
@@ -996,13 +929,10 @@ namespace SudokuPanel
 									}
 									
 									//成果排除一部分侯选数
-									string str = "找到了" + ((object)helper).ToString() + (direction == 0 ? "横向" : "纵向") +
+									string str = "找到了" + helper.ToString() + (direction == 0 ? "横向" : "纵向") +
 										"(dim="+dim+",cand="+i+")[" + pubfun.strPoints(p2) +
 										"]排除" + pubfun.strPoints(p1) + "的候选数" + i;
 
-									if (showdebuginfo)
-									{
-									}
 									operation op = new operation(helper,
 										operation.opname.set_candidate_none,
 										p1.ToArray(),
@@ -1028,9 +958,6 @@ namespace SudokuPanel
 			if (ops.Count > 0) return;
 			operation.SolveHelper helper = operation.SolveHelper.XYZ_Wing;
 
-			if (showdebuginfo)
-			{
-			}
 			foreach (number n in nums)//找枢纽
 			{
 				int[] candidatesA = n.candidates();
@@ -1108,9 +1035,6 @@ namespace SudokuPanel
 							{
 								string str = "找到XYZ-Wing数格" + pubfun.strPoints(new Point[] { n.xy, n2.xy, n3.xy }) + "，将从数格" +
 									pubfun.strPoints(lsts) + "里排除候选数" + willing;
-								if (showdebuginfo)
-								{
-								}
 								operation op = new operation(helper,
 									operation.opname.set_candidate_none,
 									lsts.ToArray(),
@@ -1139,9 +1063,6 @@ namespace SudokuPanel
 			if (ops.Count > 0) return;
 			operation.SolveHelper helper = operation.SolveHelper.BUG1;
 
-			if (showdebuginfo)
-			{
-			}
 			bool bfound = false;
 			Point p = new Point(0, 0);
 			foreach (number n in nums)
@@ -1285,7 +1206,7 @@ namespace SudokuPanel
 							lstp2.Add(wing1.xy);
 							lstp2.Add(n.xy);
 							lstp2.Add(wing2.xy);
-							string str = "在" + pubfun.strPoints(lstp2) + "发现了" + ((object)h).ToString() + "，在可以被" +
+							string str = "在" + pubfun.strPoints(lstp2) + "发现了" + h.ToString() + "，在可以被" +
 									pubfun.strPoints(new Point[] { wing1.xy, wing2.xy }) + "看到的" + pubfun.strPoints(lstp) + "排除" + ixy[0];
 							operation op = new operation(h,
 								operation.opname.set_candidate_none,
@@ -1405,13 +1326,10 @@ namespace SudokuPanel
 											if (b3 && b2)
 											{
 												helper = operation.SolveHelper.UniqueRectangle7;
-												string str = "在唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + ((object)helper).ToString() + ")里，" + k +
+												string str = "在唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + helper.ToString() + ")里，" + k +
 													"在" + pubfun.strIteratorName(colum) + "和" + pubfun.strIteratorName(row) + "形成强链，移除" + pubfun.strPoint(n4.xy) + "的候选数" + others;
 												
 												//成果排除
-												if (showdebuginfo)
-												{
-												}
 												operation op = new operation(helper,
 													operation.opname.set_candidate_none,
 													new Point[]{n4.xy},
@@ -1474,13 +1392,10 @@ namespace SudokuPanel
 												pp[1] = n2.xy;
 
 												helper = operation.SolveHelper.UniqueRectangle6;
-												string str = "在唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + ((object)helper).ToString() + ")里，" + k +
+												string str = "在唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + helper.ToString() + ")里，" + k +
 													"在" + pubfun.strIteratorName(colum) + "和" + pubfun.strIteratorName(row) + "形成强链，移除" + pubfun.strPoints(pp) + "的候选数" + k;
 
 												//成果排除
-												if (showdebuginfo)
-												{
-												}
 												operation op = new operation(helper,
 													operation.opname.set_candidate_none,
 													pp,
@@ -1572,7 +1487,7 @@ namespace SudokuPanel
 										if (blockiterator.ContainPoint(n2.xy) || blockiterator.ContainPoint(n3.xy) || blockiterator.ContainPoint(n4.xy))//在同一个九宫里
 										{
 											string str = pubfun.strPoint(tips[0]) + "=" + var + "：因为唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) +
-												"(" + ((object)helper).ToString() + ")里只有" + pubfun.strPoint(tips[0]) + "有多余唯一数" + var + "！";
+												"(" + helper.ToString() + ")里只有" + pubfun.strPoint(tips[0]) + "有多余唯一数" + var + "！";
 
 											operation op = new operation(helper,
 												operation.opname.set_number,
@@ -1595,7 +1510,7 @@ namespace SudokuPanel
 											tips2.Add(n5.xy);
 										}
 
-										string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + ((object)helper).ToString() + ")里只有" +
+										string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + helper.ToString() + ")里只有" +
 											pubfun.strPoints(tips) + "有多余唯一数" + var + "，所以从其可同时看见的数格" + pubfun.strPoints(tips2) + "排除" + var;
 
 										operation op = new operation(helper,
@@ -1658,13 +1573,10 @@ namespace SudokuPanel
 											{
 												//激活
 												helper = operation.SolveHelper.UniqueRectangle4;
-												string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + ((object)helper).ToString() + ")里，" +
+												string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + helper.ToString() + ")里，" +
 													pubfun.strPoints(ltp1) + "的矩形候选数" + ALL[cell1] + "在" + pubfun.strIteratorName(itor) + "只出现了两次，所以排除" +
 													pubfun.strPoints(ltp1) + "里的" + ALL[cell2];
 
-												if (showdebuginfo)
-												{
-												}
 												operation op = new operation(helper,
 												operation.opname.set_candidate_none,
 												ltp1.ToArray(),
@@ -1797,7 +1709,7 @@ namespace SudokuPanel
 															tmpb.Add(numbers[cc3].xy);
 														}
 														helper = operation.SolveHelper.UniqueRectangle3;
-														string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + ((object)helper).ToString() + ")里，数格" + pubfun.strPoints(ltp1) +
+														string str = "唯一矩形" + pubfun.strPoints(lsp) + pubfun.strListInt(ALL) + "(" + helper.ToString() + ")里，数格" + pubfun.strPoints(ltp1) +
 															"与" + pubfun.strPoints(tmpb) + "形成数集" + pubfun.strListInt(vargroup) + "排除" + pubfun.strPoints(tmpa) + "里的候选数" + pubfun.strListInt(vargroup);
 
 														operation op = new operation(helper,
@@ -1982,16 +1894,9 @@ namespace SudokuPanel
 		{
 			if (recur > max_recurise)//递归深度超过上限，退出递归
 				return false;
-			iteratorX itorx = new iteratorX(nums, p);
-			iteratorY itory = new iteratorY(nums, p);
-			iteratorZ itorz = new iteratorZ(nums, p);
-
 			int[] parent = new int[] { p.X, p.Y, cand, bFindStrongLink ? 1 : 0 };
 			int[] prev = new int[] { 0, 0, 0, 0 };
 			chain.Add(parent);
-			if (showdebuginfo)
-			{
-			}
 
 			if (chain.Count > 1)
 			{
@@ -2025,13 +1930,7 @@ namespace SudokuPanel
 						if (found[3] == 1)
 						{
 							//强连接
-							if (showdebuginfo)
-							{
-							}
-							string str = ((object)helper).ToString() + "假设" + dump_inference(chain, cur) + "所以" + pubfun.strPoint(c) + "=" + cur[2];
-							if (showdebuginfo)
-							{
-							}
+							string str = helper.ToString() + "假设" + dump_inference(chain, cur) + "所以" + pubfun.strPoint(c) + "=" + cur[2];
 							operation op = new operation(helper, operation.opname.set_number, new System.Drawing.Point[] { c },
 								new int[] { cur[2] }, str);
 							op.tip_chain = chain;
@@ -2068,13 +1967,7 @@ namespace SudokuPanel
 						if (found[3] == 0)
 						{
 							//弱连接
-							if (showdebuginfo)
-							{
-							}
-							string str = ((object)helper).ToString() + "假设" + dump_inference(chain, cur) + "所以" + pubfun.strPoint(c) + "!=" + cur[2];
-							if (showdebuginfo)
-							{
-							}
+							string str = helper.ToString() + "假设" + dump_inference(chain, cur) + "所以" + pubfun.strPoint(c) + "!=" + cur[2];
 							operation op = new operation(helper, operation.opname.set_candidate_none, new System.Drawing.Point[] { c },
 								new int[] { cur[2] }, str);
 							op.tip_chain = chain;
@@ -2089,11 +1982,7 @@ namespace SudokuPanel
 					}
 				}
 			}
-			parent = chain[chain.Count - 1];
 			chain.RemoveAt(chain.Count - 1);//参数回溯
-			if (showdebuginfo)
-			{
-			}
 			return false;
 		}
 		private void helper_Forcing_Chain(List<operation> ops)
@@ -2102,9 +1991,6 @@ namespace SudokuPanel
 
 			operation.SolveHelper helper = operation.SolveHelper.Forcing_Chain;
 
-			if (showdebuginfo)
-			{
-			}
 			nodes = new chain_node[10, 10, 10];
 
 			foreach (number n in nums)
@@ -2112,7 +1998,6 @@ namespace SudokuPanel
 				int[] cands = n.candidates();
 				foreach (int cand in cands)
 				{
-					Hashtable nodes_found = new Hashtable();
 					List<int[]> chain = new List<int[]>();
 
 					if (find_chain(helper, chain, 1, n.xy, cand, ops, true))//cand处于头部
@@ -2134,9 +2019,6 @@ namespace SudokuPanel
 
 			operation.SolveHelper helper = operation.SolveHelper.X_Chain;
 
-			if (showdebuginfo)
-			{
-			}
 			nodes = new chain_node[10, 10, 10];
 
 			foreach (number n in nums)
@@ -2164,9 +2046,6 @@ namespace SudokuPanel
 
 			operation.SolveHelper helper = operation.SolveHelper.XY_Chain;
 
-			if (showdebuginfo)
-			{
-			}
 			nodes = new chain_node[10, 10, 10];
 
 			foreach (number n in nums)
@@ -2184,8 +2063,6 @@ namespace SudokuPanel
 		}
 
 		//********************helpers**********************
-		private List<int[]> get_chain_node_dummy_guard = null;
-
 		private int[] get_chain_node(List<int[]> chain, int[] node)
 		{
 			foreach (int[] t in chain)
@@ -2286,9 +2163,6 @@ namespace SudokuPanel
 
 			operation.SolveHelper helper = operation.SolveHelper.Guess;
 
-			if (showdebuginfo)
-			{
-			}
 			operation op = null;
 			if (this._strResult.Length == 81)
 			{
@@ -2298,9 +2172,6 @@ namespace SudokuPanel
 					{
 						string str = "假设" + pubfun.strPoint(n.xy) + "为" + this[n.xy.X, n.xy.Y] + "，可以推导出答案！";
 
-						if (showdebuginfo)
-						{
-						}
 						op = new operation(helper, operation.opname.set_number, new System.Drawing.Point[] { n.xy },
 							new int[] { this[n.xy.X, n.xy.Y] }, str);
 						ops.Add(op);
@@ -2330,9 +2201,6 @@ namespace SudokuPanel
 				{
 					puzzle tpz = new puzzle();
 					tpz.loadPuzzle(pz.exportPuzzle().ToCharArray());
-					if (showdebuginfo)
-					{
-					}
 					tpz[gn.xy] = cand;
 					solver s = new solver(tpz);
 
@@ -2378,9 +2246,6 @@ namespace SudokuPanel
 
 					string str = "假设" + pubfun.strPoint(gn.xy) + "为" + pubfun.strListInt(cand_lst) + "，可以推导出答案！";
 
-					if (showdebuginfo)
-					{
-					}
 					op = new operation(helper, operation.opname.set_number, new System.Drawing.Point[] { gn.xy },
 						cand_lst.ToArray(), str);
 					ops.Add(op);
@@ -2398,9 +2263,6 @@ namespace SudokuPanel
 
 					string str = "假设" + pubfun.strPoint(gn.xy) + "为" + pubfun.strListInt(cand_lst) + "，无法推导出答案！";
 
-					if (showdebuginfo)
-					{
-					}
 					op = new operation(helper, operation.opname.set_candidate_none, new System.Drawing.Point[] { gn.xy },
 						cand_lst.ToArray(), str);
 					ops.Add(op);
