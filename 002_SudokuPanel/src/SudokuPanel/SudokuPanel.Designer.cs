@@ -20,7 +20,7 @@ namespace SudokuPanel
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SudokuPanel));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.buttonGerator = new System.Windows.Forms.ToolStripButton();
+            this.buttonGenerator = new System.Windows.Forms.ToolStripButton();
             this.generatorMenu = new System.Windows.Forms.ToolStripDropDownButton();
             this.buttonReset = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonInput = new System.Windows.Forms.ToolStripButton();
@@ -108,7 +108,7 @@ namespace SudokuPanel
             // 
             this.toolStrip1.ImageScalingSize = new System.Drawing.Size(24, 24);
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.buttonGerator,
+            this.buttonGenerator,
             this.generatorMenu,
             this.buttonReset,
             this.toolStripButtonInput,
@@ -131,12 +131,12 @@ namespace SudokuPanel
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "工具栏";
             // 
-            // buttonGerator
+            // buttonGenerator
             // 
-            this.buttonGerator.Image = ((System.Drawing.Image)(resources.GetObject("buttonGerator.Image")));
-            this.buttonGerator.Name = "buttonGerator";
-            this.buttonGerator.Size = new System.Drawing.Size(28, 28);
-            this.buttonGerator.Click += new System.EventHandler(this.buttonGenerator_Click);
+            this.buttonGenerator.Image = ((System.Drawing.Image)(resources.GetObject("buttonGenerator.Image")));
+            this.buttonGenerator.Name = "buttonGenerator";
+            this.buttonGenerator.Size = new System.Drawing.Size(28, 28);
+            this.buttonGenerator.Click += new System.EventHandler(this.buttonGenerator_Click);
             // 
             // generatorMenu
             // 
@@ -155,7 +155,7 @@ namespace SudokuPanel
             this.buttonReset.Name = "buttonReset";
             this.buttonReset.Size = new System.Drawing.Size(28, 28);
             this.buttonReset.Text = "重新开始";
-            this.buttonReset.Click += new System.EventHandler(this.buutonReset_Click);
+            this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
             // 
             // toolStripButtonInput
             // 
@@ -393,7 +393,7 @@ namespace SudokuPanel
             this.toolStripMenuItemReset.Name = "toolStripMenuItemReset";
             this.toolStripMenuItemReset.Size = new System.Drawing.Size(148, 22);
             this.toolStripMenuItemReset.Text = "重新开始";
-            this.toolStripMenuItemReset.Click += new System.EventHandler(this.buutonReset_Click);
+            this.toolStripMenuItemReset.Click += new System.EventHandler(this.buttonReset_Click);
             // 
             // 载入游戏ToolStripMenuItem
             // 
@@ -878,7 +878,7 @@ namespace SudokuPanel
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemInputOver;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemVisitProject;
-        private System.Windows.Forms.ToolStripButton buttonGerator;
+        private System.Windows.Forms.ToolStripButton buttonGenerator;
         private System.Windows.Forms.ToolStripDropDownButton generatorMenu;
         private System.Windows.Forms.ToolStripButton toolStripButtonShowCandidates;
         private System.Windows.Forms.ToolStripButton toolStripButtonOption;

@@ -526,14 +526,14 @@ namespace SudokuPanel
                         return;
                     hints = new List<int[]>();
                     hints.Add(new int[] { 0, op.tip_points[0].X, op.tip_points[0].Y, 1 });
-                    int y_str = op.tip_number[0];
+                    int cand = op.tip_number[0];
                     Point pt = op.tip_points[0];
                     iterator[] group_itors = new iterator[] { new iteratorX(m_puzzle.m_numbers, pt), new iteratorY(m_puzzle.m_numbers, pt), new iteratorZ(m_puzzle.m_numbers, pt) };
                     foreach (iterator itor in group_itors)
                     {
                         foreach (number n in itor)
                         {
-                            if (n[y_str - 1] == pubfun.Flag.normal)
+                            if (n[cand - 1] == pubfun.Flag.normal)
                             {
                                 bool bExist = false;
                                 foreach (int[] k in hints)
@@ -546,12 +546,12 @@ namespace SudokuPanel
                                 }
                                 if (!bExist)
                                 {
-                                    hints.Add(new int[] {1, n.xy.X, n.xy.Y, 0, y_str });
+                                    hints.Add(new int[] {1, n.xy.X, n.xy.Y, 0, cand });
                                 }
                             }
                         }
                     }
-                    hints.Add(new int[] { 2, pt.X, pt.Y, 2, y_str });
+                    hints.Add(new int[] { 2, pt.X, pt.Y, 2, cand });
                     break;
                 case operation.SolveHelper.UniqueRectangle6:
                 case operation.SolveHelper.UniqueRectangle7:
@@ -608,7 +608,7 @@ namespace SudokuPanel
                         break;
                     if (op.tip_points.Count < 1)
                         return;
-                    int yes = op.tip_number[0];
+                    int direction = op.tip_number[0];
                     hints = new List<int[]>();
                     List<iterator> x_itors = new List<iterator>();
                     List<iterator> y_itors = new List<iterator>();
@@ -658,7 +658,7 @@ namespace SudokuPanel
                             }
                             if (!bFind)
                             {
-                                hints.Add(new int[] { 0, n.xy.X, n.xy.Y, yes == 0? 0: 1 });
+                                hints.Add(new int[] { 0, n.xy.X, n.xy.Y, direction == 0? 0: 1 });
                             }
                         }
                     }
@@ -688,7 +688,7 @@ namespace SudokuPanel
                                     }
                                 }
                                 if (!bsame)
-                                    hints.Add(new int[] { 0, n.xy.X, n.xy.Y, yes == 0? 1 : 0});
+                                    hints.Add(new int[] { 0, n.xy.X, n.xy.Y, direction == 0? 1 : 0});
                             }
 
                         }
@@ -1283,7 +1283,7 @@ namespace SudokuPanel
                         }
                         break;
                 }
-                if (op.helper != 0)
+                if (op.helper != operation.SolveHelper.Manual)
                 {
                     setStatusText(op.info, 0);
                 }
@@ -1336,7 +1336,7 @@ namespace SudokuPanel
                         }
                         break;
                 }
-                if (op.helper != 0)
+                if (op.helper != operation.SolveHelper.Manual)
                 {
                     setStatusText(op.info, 0);
                 }
@@ -1822,11 +1822,11 @@ namespace SudokuPanel
                 }
             }
             string str = m_puzzle.exportPuzzle();
-            string soved = m_solver.strResult;
+            string solved = m_solver.strResult;
             string title = this.Text;
             startPuzzle(str);
             this.Text = title;
-            m_solver.strResult = soved;
+            m_solver.strResult = solved;
         }
         private bool singleStepSolvePuzzle()
         {
@@ -2097,7 +2097,7 @@ namespace SudokuPanel
                 cell c = getCell(hotpoint);
                 for (int i = 0; i < 9; i++)
                 {
-                    if (m_puzzle[c.xy, i + 1] != 0)
+                    if (m_puzzle[c.xy, i + 1] != pubfun.Flag.none)
                     {
                         m_puzzle[c.xy, i + 1] = pubfun.Flag.normal;
                         c.m_subcells[i].Visible = true;
@@ -2126,32 +2126,32 @@ namespace SudokuPanel
                         sc.Visible = false;
                 }
             }
-            if ((int)e.KeyCode == (int)Keys.D1
-                || (int)e.KeyCode == (int)Keys.D2
-                || (int)e.KeyCode == (int)Keys.D3
-                || (int)e.KeyCode == (int)Keys.D4
-                || (int)e.KeyCode == (int)Keys.D5
-                || (int)e.KeyCode == (int)Keys.D6
-                || (int)e.KeyCode == (int)Keys.D7
-                || (int)e.KeyCode == (int)Keys.D8
-                || (int)e.KeyCode == (int)Keys.D9
-                || (int)e.KeyCode == (int)Keys.NumPad1
-                || (int)e.KeyCode == (int)Keys.NumPad2
-                || (int)e.KeyCode == (int)Keys.NumPad3
-                || (int)e.KeyCode == (int)Keys.NumPad4
-                || (int)e.KeyCode == (int)Keys.NumPad5
-                || (int)e.KeyCode == (int)Keys.NumPad6
-                || (int)e.KeyCode == (int)Keys.NumPad7
-                || (int)e.KeyCode == (int)Keys.NumPad8
-                || (int)e.KeyCode == (int)Keys.NumPad9)
+            if (e.KeyCode == Keys.D1
+                || e.KeyCode == Keys.D2
+                || e.KeyCode == Keys.D3
+                || e.KeyCode == Keys.D4
+                || e.KeyCode == Keys.D5
+                || e.KeyCode == Keys.D6
+                || e.KeyCode == Keys.D7
+                || e.KeyCode == Keys.D8
+                || e.KeyCode == Keys.D9
+                || e.KeyCode == Keys.NumPad1
+                || e.KeyCode == Keys.NumPad2
+                || e.KeyCode == Keys.NumPad3
+                || e.KeyCode == Keys.NumPad4
+                || e.KeyCode == Keys.NumPad5
+                || e.KeyCode == Keys.NumPad6
+                || e.KeyCode == Keys.NumPad7
+                || e.KeyCode == Keys.NumPad8
+                || e.KeyCode == Keys.NumPad9)
             {
                 for(int i = 0; i < 9; i++)
-                if ((int)e.KeyCode == (int)Keys.D1 + i
-                || (int)e.KeyCode == (int)Keys.NumPad1 + i)
+                if (e.KeyCode == Keys.D1 + i
+                || e.KeyCode == Keys.NumPad1 + i)
                 {
                     tabPop.Visible = false;
-                    int tmp = i + 1;
-                    string ctmp = tmp.ToString();
+                    int digit = i + 1;
+                    string strDigit = digit.ToString();
                     cell c = getCell(hotpoint);
                     c.BackColor = c.bkcolor;
                     old_y_label = null;
@@ -2160,7 +2160,7 @@ namespace SudokuPanel
                         return;
                     if (e.Shift)
                     {
-                        if (m_puzzle[c.xy, tmp] == 0)
+                        if (m_puzzle[c.xy, digit] == pubfun.Flag.none)
                             break;
                         doClickSubCell(c.m_subcells[i]);
                         return;
@@ -2177,28 +2177,28 @@ namespace SudokuPanel
                             if (s.Visible && m_puzzle[s.xy, pubfun.str2int(s.Text)] == pubfun.Flag.normal)
                                 candis.Add(s);
                         }
-                        if (candis.Count == 0 && m_puzzle[c.xy, tmp] != 0)
+                        if (candis.Count == 0 && m_puzzle[c.xy, digit] != pubfun.Flag.none)
                         {
                             c.m_subcells[i].Visible = true;
-                            m_puzzle[c.xy, tmp] = pubfun.Flag.normal;
+                            m_puzzle[c.xy, digit] = pubfun.Flag.normal;
                         }
                         else if (c.m_subcells[i].Visible)
                         {
-                            if (candis.Count == 1 && candis[0].Text == ctmp)
+                            if (candis.Count == 1 && candis[0].Text == strDigit)
                             {
                                 doClickSubCell(c.m_subcells[i]);
                             }
-                            else if (m_puzzle[c.xy, tmp] != 0)
+                            else if (m_puzzle[c.xy, digit] != pubfun.Flag.none)
                             {
                                 doRClickSubCell(c.m_subcells[i]);
                             }
                         }
-                        else if (m_puzzle[c.xy, tmp] != 0)
+                        else if (m_puzzle[c.xy, digit] != pubfun.Flag.none)
                         {
                             c.m_subcells[i].Visible = true;
-                            if (m_puzzle[c.xy, tmp] != pubfun.Flag.normal)
+                            if (m_puzzle[c.xy, digit] != pubfun.Flag.normal)
                             {
-                                m_puzzle[c.xy, tmp] = pubfun.Flag.normal;
+                                m_puzzle[c.xy, digit] = pubfun.Flag.normal;
                             }
                         }
                         if (c.Text != "")
@@ -2230,7 +2230,7 @@ namespace SudokuPanel
                         m_puzzle[c.xy] = 0;
                         foreach (subcell s in c.m_subcells)
                         {
-                            if (s.Visible && s.Text != ctmp && s.Text != oldText)
+                            if (s.Visible && s.Text != strDigit && s.Text != oldText)
                             {
                                 if (!bShowCandidates)
                                 {
@@ -2257,7 +2257,7 @@ namespace SudokuPanel
                                     if (s.Visible)
                                         visibles.Add(s);
                                 }
-                                if (visibles.Count > 0 && m_puzzle[n.xy, oldval] != 0)
+                                if (visibles.Count > 0 && m_puzzle[n.xy, oldval] != pubfun.Flag.none)
                                 {
                                     gc.m_subcells[oldval - 1].Visible = true;
                                     gc.m_subcells[oldval - 1].BackColor = getBackColor(gc.m_subcells[oldval - 1]);
@@ -2437,7 +2437,7 @@ namespace SudokuPanel
                     {
                         for (int i = 1; i <= 9; i++)
                         {
-                            if (m_puzzle[c.xy, i] != 0)
+                            if (m_puzzle[c.xy, i] != pubfun.Flag.none)
                                 c.m_subcells[i - 1].Visible = true;
                         }
                     }
@@ -2545,7 +2545,7 @@ namespace SudokuPanel
             singleStepSolvePuzzle();
         }
 
-        private void buutonReset_Click(object sender, EventArgs e)
+        private void buttonReset_Click(object sender, EventArgs e)
         {
             resetPuzzle();
         }
@@ -3105,8 +3105,8 @@ namespace SudokuPanel
 
         private void loadConfig()
         {
-            bShowCandidates = pubfun.str2int(ci["show_candidates", "0"]) == 1 ? true : false;
-            bShowTagCandidate = pubfun.str2int(ci["show_tag_candidates", "0"]) == 1 ? true : false;
+            bShowCandidates = pubfun.str2int(ci["show_candidates", "0"]) == 1;
+            bShowTagCandidate = pubfun.str2int(ci["show_tag_candidates", "0"]) == 1;
             this.toolStripButtonShowCandidates.Checked = bShowCandidates;
             int lvl = pubfun.str2int(ci["lvl", "1"]);
             if (lvl < 1 || lvl > ConfigInfo.lvlList.GetUpperBound(0) + 1)
