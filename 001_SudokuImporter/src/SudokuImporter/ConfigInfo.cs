@@ -138,11 +138,11 @@ namespace SudokuImporter
                                     {
 
                                         SudokuPanel.dlx_solver _dlx_solver = new SudokuPanel.dlx_solver();
-                                        SudokuPanel.puzzle pp = new SudokuPanel.puzzle();
-                                        pp.loadPuzzle(solution);
+                                        SudokuPanel.puzzle sol_dlx = new SudokuPanel.puzzle();
+                                        sol_dlx.loadPuzzle(solution);
                                         while (true)
                                         {
-                                            bool flag = false;
+                                            bool foundHarder = false;
                                             p.loadPuzzle(str);
                                             foreach (List<SudokuPanel.operation> _operation in _solver.opsteps)
                                             {
@@ -151,11 +151,11 @@ namespace SudokuImporter
                                                     continue;
                                                 {
                                                     System.Drawing.Point pt = _op.m_points[0];
-                                                    p[pt] = pp[pt];
-                                                    flag = true;
+                                                    p[pt] = sol_dlx[pt];
+                                                    foundHarder = true;
                                                 }
                                             }
-                                            if (flag == false)
+                                            if (foundHarder == false)
                                             {
                                                 sslibL[0].insertSudoku(str, true);
                                                 break;

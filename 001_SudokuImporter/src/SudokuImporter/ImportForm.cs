@@ -54,7 +54,6 @@ namespace SudokuImporter
         private void buttonImport_Click(object sender, EventArgs e)
         {
             SudokuPanel.dlx_solver ds = new SudokuPanel.dlx_solver();
-            string str = listStrSudoku.Text;
             SudokuLibrary[] sslibL = new SudokuLibrary[ConfigInfo.lvlList.Length];
             for (int i = 1; i <= ConfigInfo.lvlList.Length; i++)
             {
@@ -117,7 +116,6 @@ namespace SudokuImporter
                 return;
 
             SudokuPanel.dlx_solver ds = new SudokuPanel.dlx_solver();
-            string str = listStrSudoku.Text;
             SudokuLibrary[] sslibL = new SudokuLibrary[ConfigInfo.lvlList.Length];
             for (int i = 1; i <= ConfigInfo.lvlList.Length; i++)
             {

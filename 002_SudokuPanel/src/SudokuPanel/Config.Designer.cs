@@ -84,7 +84,7 @@ namespace SudokuPanel
             this.checkBoxShowTagCandidates.TabIndex = 2;
             this.checkBoxShowTagCandidates.Text = "显示排除的候选数";
             this.checkBoxShowTagCandidates.UseVisualStyleBackColor = true;
-            this.checkBoxShowTagCandidates.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBoxShowTagCandidates.CheckedChanged += new System.EventHandler(this.checkBoxShowTagCandidates_CheckedChanged);
             // 
             // cbShowHotNumber
             // 

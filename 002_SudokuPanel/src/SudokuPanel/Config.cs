@@ -42,8 +42,6 @@ namespace SudokuPanel
 
         private void Config_Load(object sender, EventArgs e)
         {
-            ConfigInfo ci = ConfigInfo.Instance();
-
             //选项初始化
 
             lvlRadios = new RadioButton[ConfigInfo.lvlList.Length];
@@ -128,7 +126,7 @@ namespace SudokuPanel
             ci["show_candidates"] = (c.Checked) ? "1" : "0";
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxShowTagCandidates_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox c = (CheckBox)sender;
             ci["show_tag_candidates"] = (c.Checked) ? "1" : "0";

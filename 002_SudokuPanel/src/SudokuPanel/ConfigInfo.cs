@@ -17,7 +17,7 @@ namespace SudokuPanel
         private ConfigInfo()
         {
         }
-        #region 一
+        #region 单例
         public static readonly string[] lvlList = new string[] {
             "容易", "普通", "困难", "极难", "骨灰"};
         private static ConfigInfo m_instance = null;

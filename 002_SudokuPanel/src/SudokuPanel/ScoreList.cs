@@ -25,7 +25,6 @@ namespace SudokuPanel
             this.SuspendLayout();   // 锁定界面, 防止闪动
 
             // 构建tabPage及ListView
-            ConfigInfo ci = ConfigInfo.Instance();
             int lvl = pubfun.str2int(ci["lvl", "1"]);       // 从上次退出的地方打开
             if (lvl < 1 || lvl > ConfigInfo.lvlList.Length) //如果超出范围,则赋值
             {

@@ -127,7 +127,7 @@ namespace SudokuPanel
             }
         }
 
-        public bool remvoeAll()
+        public bool removeAll()
         {
             if (root != null)
             {

@@ -44,7 +44,7 @@ namespace SudokuPanel
                 {
                     num = value;
                     for (int i = 0; i < 9; ++i)
-                        m_subnum[i] = (pubfun.Flag)(this.num != 0 ? 0 : 1);
+                        m_subnum[i] = this.num != 0 ? pubfun.Flag.none : pubfun.Flag.normal;
                 }
                 else
                     throw new Exception("invalid number value to set!");
@@ -58,7 +58,7 @@ namespace SudokuPanel
             this.xy = p;
             this.value = v;
             for (int i = 0; i < 9; ++i)
-                m_subnum[i] = (pubfun.Flag)(v != 0 ? 0 : 1);
+                m_subnum[i] = v != 0 ? pubfun.Flag.none : pubfun.Flag.normal;
         }
 
         public pubfun.Flag this[int idx]
