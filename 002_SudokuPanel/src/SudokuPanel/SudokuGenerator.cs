@@ -4,9 +4,9 @@ namespace SudokuPanel
 {
     public class SudokuGenerator
     {
-        Random ro = new Random();
+        Random rnd = new Random();
 
-        public string do_dlx_generator(ref string str)
+        public string do_dlx_generator(ref string solution)
         {
             puzzle p;
             dlx_solver ds = new dlx_solver();
@@ -16,7 +16,7 @@ namespace SudokuPanel
             for (int i = 0; i < 81; ++i) a[i] = i;
             for (int i = 0; i < 81; ++i)
             {
-                int j = ro.Next(0, 81);
+                int j = rnd.Next(0, 81);
                 if (j != i)
                 {
                     int t = a[j];
@@ -35,15 +35,15 @@ namespace SudokuPanel
                     x = a[i] / 9;
                     y = a[i] % 9;
                     int[] cand = p.m_numbers[x, y].candidates();
-                    p[x + 1, y + 1] = cand[ro.Next(0, cand.Length)];
+                    p[x + 1, y + 1] = cand[rnd.Next(0, cand.Length)];
                 }
-                str = ds.do_solve(p.exportPuzzle(false));
+                solution = ds.do_solve(p.exportPuzzle(false));
             }
             while (ds.solution_count(p.exportPuzzle(false)) <= 0);
 
             //生成单个解题目
             //先把获得的不唯一解的题目获得到
-            p.loadPuzzle(str.ToCharArray());
+            p.loadPuzzle(solution.ToCharArray());
 
             for (int i = 0; i < 81; ++i)
             {

@@ -13,7 +13,7 @@ namespace SudokuPanel
 		public bool isSingleStep = true;
 		public List<operation> ops = new List<operation>();
 		public List<List<operation>> opsteps = new List<List<operation>>();
-		public int max_recurise = 15;
+		public int max_recursion = 15;
 		public string logstr = "";
 		public bool single_solution = true;
 		public static int get_lvl(string str)
@@ -1002,14 +1002,14 @@ namespace SudokuPanel
 								continue;//要求翅膀和枢纽所在的唯一矩形不一样
 							if (n3.candidates().Length != 2)//翅膀必须是XY数格
 								continue;
-							int willing = 0;
+							int shared_cand = 0;
 							if (n3[cand[0] - 1] == pubfun.Flag.normal && n3[cand[1] - 1] == pubfun.Flag.normal)
 							{
-								willing = cand[0] == tmp_cands[2] ? cand[1] : cand[0];
+								shared_cand = cand[0] == tmp_cands[2] ? cand[1] : cand[0];
 							}
 							else if (n3[cand2[0] - 1] == pubfun.Flag.normal && n3[cand2[1] - 1] == pubfun.Flag.normal)
 							{
-								willing = cand2[0] == tmp_cands[2] ? cand2[1] : cand2[0];
+								shared_cand = cand2[0] == tmp_cands[2] ? cand2[1] : cand2[0];
 							}
 							else
 								continue;
@@ -1024,7 +1024,7 @@ namespace SudokuPanel
 								if (n.xy.X == n3.xy.X && n5.xy.X == n.xy.X ||
 									n.xy.Y == n3.xy.Y && n5.xy.Y == n.xy.Y)
 								{
-									if (n5[willing - 1] == pubfun.Flag.normal)
+									if (n5[shared_cand - 1] == pubfun.Flag.normal)
 									{
 										lsts.Add(n5.xy);
 									}
@@ -1034,11 +1034,11 @@ namespace SudokuPanel
 							if (lsts.Count > 0)
 							{
 								string str = "找到XYZ-Wing数格" + pubfun.strPoints(new Point[] { n.xy, n2.xy, n3.xy }) + "，将从数格" +
-									pubfun.strPoints(lsts) + "里排除候选数" + willing;
+									pubfun.strPoints(lsts) + "里排除候选数" + shared_cand;
 								operation op = new operation(helper,
 									operation.opname.set_candidate_none,
 									lsts.ToArray(),
-									new int[] { willing },
+									new int[] { shared_cand },
 									str);
 								op.tip_itor = new List<iterator>();
 								op.tip_itor.Add(itor);
@@ -1892,7 +1892,7 @@ namespace SudokuPanel
 			List<int[]> chain, int recur, System.Drawing.Point p, int cand, List<operation> ops,
 			bool bFindStrongLink)
 		{
-			if (recur > max_recurise)//递归深度超过上限，退出递归
+			if (recur > max_recursion)//递归深度超过上限，退出递归
 				return false;
 			int[] parent = new int[] { p.X, p.Y, cand, bFindStrongLink ? 1 : 0 };
 			int[] prev = new int[] { 0, 0, 0, 0 };

@@ -52,8 +52,8 @@ namespace SudokuPanel
             root = xmlDoc.SelectSingleNode("lvl");
             if (root != null)
             {
-                string ss=((XmlElement)root).GetAttribute("library_version");
-                if (ss == "" || pubfun.str2int(ss) != library_version)               
+                string strVersion=((XmlElement)root).GetAttribute("library_version");
+                if (strVersion == "" || pubfun.str2int(strVersion) != library_version)               
                 {
                     xmlDoc = new XmlDocument();
                     root = null;
@@ -72,11 +72,11 @@ namespace SudokuPanel
 
         public XmlNode insertSudoku(string strSudoku, bool save)
         {
-            XmlNode root1 = xmlDoc.CreateElement("KLSUDOKU" + strSudoku);
-            root.AppendChild(root1);
+            XmlNode node = xmlDoc.CreateElement("KLSUDOKU" + strSudoku);
+            root.AppendChild(node);
             if (save)
                 Save();
-            return root1;
+            return node;
         }
 
         public XmlNode getSudoku(string strSudoku)
@@ -95,9 +95,9 @@ namespace SudokuPanel
         {
             try
             {
-                XmlNode root1=getSudoku(strSudoku);
-                if (root1 == null) return false;
-                root.RemoveChild(root1);
+                XmlNode node=getSudoku(strSudoku);
+                if (node == null) return false;
+                root.RemoveChild(node);
                 return true;
             }
             catch (Exception)
