@@ -261,16 +261,21 @@ public class GameTests
     public void Background_library_files_generated_unique_puzzles_while_the_player_is_idle()
     {
         string dir = Path.Combine(Home.Dir, "library");
-        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_num value=\"1\" /><sl_check_interval value=\"500\" />");
+        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"500\" />");
         ci.notifyWorking(true);
         string[] files = Enumerable.Range(1, 5).Select(i => Path.Combine(dir, "lvl" + i + ".xml")).ToArray();
         Home.Wait(() => files.Any(p => File.Exists(p) && File.ReadAllText(p).Contains("KLSUDOKU")), 120);
+        string written = "<lvl value=\"0\" library_version=\"1\"><KLSUDOKU" + Home.Easy + " /></lvl>";
+        foreach (string p in files)
+            File.WriteAllText(p, written);      // 线程工作时导入工具写入题库
+        Home.Wait(() => files.Any(p => File.ReadAllText(p) != written), 120);
+        Assert.All(files, p => Assert.Contains(Home.Easy, File.ReadAllText(p)));
         ci.notifyWorking(false);
         System.Threading.Thread.Sleep(8000);    // 等正在生成的题目做完
-        string other = files.First(p => !File.Exists(p) || !File.ReadAllText(p).Contains("KLSUDOKU"));
-        File.WriteAllText(other, "<lvl value=\"0\" library_version=\"1\"><KLSUDOKU" + Home.Easy + " /></lvl>");
+        string other = files[0];
+        File.WriteAllText(other, "<lvl value=\"0\" library_version=\"1\"><KLSUDOKU" + Home.Other + " /></lvl>");
         System.Threading.Thread.Sleep(3000);    // 后台线程不能用它的旧内容覆盖别人写入的题库
-        Assert.Contains(Home.Easy, File.ReadAllText(other));
+        Assert.Contains(Home.Other, File.ReadAllText(other));
         ci.notifyExit();
         foreach (string p in files.Where(File.Exists))
         {

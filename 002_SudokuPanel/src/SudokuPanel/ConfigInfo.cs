@@ -262,10 +262,12 @@ namespace SudokuPanel
                                 }
                                 if (iLogLvl < arrSL.Length)
                                 {
+                                    arrSL[iLogLvl].Reload();
                                     arrSL[iLogLvl].insertSudoku(strNewSudoku, true);
                                 }
                                 else
                                 {
+                                    arrSL[arrSL.Length - 1].Reload();
                                     arrSL[arrSL.Length - 1].insertSudoku(strNewSudoku, true);
                                 }
                                 if (arrSL[0].Count < sl_num)
@@ -292,6 +294,7 @@ namespace SudokuPanel
                                             }
                                             if (!foundHarder)
                                             {
+                                                arrSL[0].Reload();
                                                 arrSL[0].insertSudoku(strNewSudoku, true);
                                                 break;
                                             }
@@ -308,6 +311,7 @@ namespace SudokuPanel
                                 }
                                 #endregion
                             }
+                            arrSL[lvl].Reload();
                             arrSL[lvl].Save();
                             if (cnt > 50)
                             {
