@@ -32,13 +32,17 @@ public class DialogTests
     public void Score_list_sorts_removes_and_replays()
     {
         File.WriteAllText(Path.Combine(Home.Dir, "top5.xml"), "<lvl value=\"0\" library_version=\"1\">" +
-            "<KLSUDOKU" + Home.Easy + " seconds=\"75\" tips=\"1\" undo_count=\"0\" undo_steps=\"0\" datetime=\"2026-01-02 10:00:00.000\" />" +
+            "<KLSUDOKU" + Home.Easy + " seconds=\"75\" tips=\"1\" undo_count=\"1\" undo_steps=\"0\" datetime=\"2026-01-02 10:00:00.000\" />" +
             "<KLSUDOKU" + Home.Other + " seconds=\"3700\" tips=\"0\" undo_count=\"2\" undo_steps=\"3\" datetime=\"2026-03-04 10:00:00.000\" /></lvl>");
+        File.Delete(Path.Combine(Home.Dir, "top1.xml"));
+        ConfigInfo.Instance()["lvl"] = "1";
         SudokuPanel.SudokuPanel f = Home.Panel();
         string[] newestFirst = null, byTitle = null, byTitleReversed = null;
-        string time = null;
+        string time = null, undo = null;
+        bool emptyFirstTabReplays = true;
         Home.OnModal(d =>
         {
+            emptyFirstTabReplays = Home.Find<Button>(d, "btnReplay").Enabled;
             ((TabControl)d.Controls.Find("tabControl1", true)[0]).SelectedIndex = 4;
             ListView lv = Home.Find<ListView>(d, "listView4");
             Func<string[]> rows = () => lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -48,6 +52,7 @@ public class DialogTests
             ListViewHelper.ListView_ColumnClick(lv, new ColumnClickEventArgs(0));
             byTitleReversed = rows();
             time = lv.Items[1].SubItems[2].Text.Trim();
+            undo = lv.Items[0].SubItems[4].Text.Trim();
             lv.Items[1].Checked = true;
             Home.Find<Button>(d, "btnRemove").PerformClick();
             lv.Items[0].Selected = true;
@@ -58,6 +63,8 @@ public class DialogTests
         Assert.Equal(new[] { Home.Other, Home.Easy }, byTitle);     // '.' < '3' < '5'
         Assert.Equal(new[] { Home.Easy, Home.Other }, byTitleReversed);
         Assert.Equal("1个小时1分40秒", time);
+        Assert.Equal("1次", undo);              // 撤销步数为 0 时不显示步数
+        Assert.False(emptyFirstTabReplays);
         Assert.DoesNotContain(Home.Other, Home.Read("top5.xml"));
         Assert.Equal(Home.Easy, f.m_puzzle.exportPuzzleCompact());
         Assert.StartsWith("骨灰 ", f.Text);
@@ -79,16 +86,19 @@ public class DialogTests
         server.BeginGetContext(r =>
         {
             HttpListenerContext c = server.EndGetContext(r);
+            System.Threading.Thread.Sleep(1000);
             byte[] b = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PackageList.xml"));
             c.Response.OutputStream.Write(b, 0, b.Length);
             c.Response.Close();
         }, null);
         ci["packagelist"] = url + "PackageList.xml";
         Home.Click(f, "帮助", "检查GalraNo更新");
-        Home.Wait(() => ci.hasNewVersion);
-        Assert.Equal("9.9.0.0", ci["new_package_version"]);
+        f.Close();                              // 检查还没做完就退出：等它做完再保存设置
+        Assert.True(ci.hasNewVersion);
+        Assert.Contains("<new_package_version value=\"9.9.0.0\" />", Home.Read("Config.xml"));
         server.Stop();
 
+        f = Home.Panel();
         ci.hasNewVersion = false;
         ci["new_package_version"] = "";
         Home.Click(f, "帮助", "检查GalraNo更新");

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SudokuPanel;
 using Xunit;
@@ -70,6 +71,23 @@ public class GameTests
         string p = f.m_puzzle.exportPuzzleCompact();
         Assert.Equal(1, new dlx_solver().solution_count(p));
         Home.Wait(() => ConfigInfo.lvlList.Any(l => f.Text == l + " GalraNo" + p));
+        f.Dispose();
+    }
+
+    [Fact]
+    public void New_game_while_a_pasted_game_is_still_graded_keeps_its_own_level()
+    {
+        Home.Ready();
+        ConfigInfo.Instance()["lvl"] = "1";
+        Home.Library("lvl1.xml", Home.Easy);
+        SudokuPanel.SudokuPanel f = Home.Panel();
+        Clipboard.SetText("42.8..6.....67..2.3.7......1...6.2...7.....512.4....8..3...59....598........1.87.");   // 评级要几秒
+        Key(f, Keys.Control | Keys.V);
+        Key(f, Keys.Control | Keys.N);
+        ((System.Threading.Thread)typeof(SudokuPanel.SudokuPanel).GetField("chkLvlThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Join();
+        System.Threading.Thread.Sleep(2500);
+        Application.DoEvents();                 // 计时器把评级结果写进标题
+        Assert.Equal("容易 GalraNo" + Home.Easy, f.Text);
         f.Dispose();
     }
 
@@ -254,6 +272,15 @@ public class GameTests
         Home.Click(f, "操作", "撤销所有错误");
         Assert.Equal(0, f.m_puzzle[Blank2]);
         Assert.Equal(Solution(Blank), f.m_puzzle[Blank]);
+        Point a6 = new Point(6, 1);
+        Enter(f, Blank2, 2);
+        Enter(f, a6, Solution(a6));
+        Key(f, Keys.Control | Keys.U);
+        Home.Click(f, "操作", "撤销所有错误");  // 已撤销的 A6 不再撤销，这次撤销只计一次
+        Assert.Equal(0, f.m_puzzle[Blank2]);
+        Assert.Equal(Solution(Blank), f.m_puzzle[Blank]);
+        Assert.Equal(new[] { 4, 4 }, new[] { "undo_count", "undo_step_count" }.Select(n =>
+            (int)typeof(SudokuPanel.SudokuPanel).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
         f.Dispose();
     }
 
@@ -261,7 +288,8 @@ public class GameTests
     public void Background_library_files_generated_unique_puzzles_while_the_player_is_idle()
     {
         string dir = Path.Combine(Home.Dir, "library");
-        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"500\" />");
+        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"500\" />" +
+            "<workpath value=\"" + Path.Combine(Home.Dir, "moved") + "\" />");   // 上次运行时的目录已不在了
         ci.notifyWorking(true);
         string[] files = Enumerable.Range(1, 5).Select(i => Path.Combine(dir, "lvl" + i + ".xml")).ToArray();
         Home.Wait(() => files.Any(p => File.Exists(p) && File.ReadAllText(p).Contains("KLSUDOKU")), 120);

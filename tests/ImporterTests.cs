@@ -71,7 +71,8 @@ public class ImporterTests
     public void Background_library_thread_runs_and_keeps_what_the_tool_imports()
     {
         string dir = Path.Combine(Home.Dir, "background");
-        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"1000\" />");
+        ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"1000\" />" +
+            "<workpath value=\"" + Path.Combine(Home.Dir, "moved") + "\" />");   // 上次运行时的目录已不在了
         Home.Wait(() => File.Exists(Path.Combine(dir, "lvl5.xml")), 20);   // 第一轮检查已保存全部题库
         new SudokuLibrary(Path.Combine(dir, "lvl1.xml"), 1).insertSudoku(Home.Easy, true);
         Thread.Sleep(2000);

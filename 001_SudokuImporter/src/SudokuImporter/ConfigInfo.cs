@@ -45,12 +45,12 @@ namespace SudokuImporter
         }
         public void notifyExit()
         {
-            Save();
             if (chkThread.IsAlive)
             {
                 stopThread = true;
                 chkThread.Join();
             }
+            Save();
         }
         protected void StartThread()
         {
@@ -307,7 +307,8 @@ namespace SudokuImporter
             XmlNodeList xnl = root.ChildNodes;
             foreach (XmlElement xe in xnl)
             {
-                m_props[xe.Name] = xe.GetAttribute("value");
+                if (xe.Name != "workpath")    // 工作目录总是程序启动的目录
+                    m_props[xe.Name] = xe.GetAttribute("value");
             }
         }
     }

@@ -82,12 +82,14 @@ namespace SudokuPanel
 
         public void notifyExit()
         {
-            Save();
             if (this.chkThread.IsAlive)
             {
                 stopThread = true;
                 chkThread.Join();
             }
+            if (chkNewVersionThread != null)
+                chkNewVersionThread.Join();   // 检查更新写入的设置也要保存
+            Save();
         }
 
         private void threadCheckNewVersion()
@@ -129,7 +131,7 @@ namespace SudokuPanel
                     WebClient wc = new WebClient();
                     string filenamePackageList = Path.Combine((string)m_props["workpath"], "PackageList.xml");
                     Uri uriPackageList = new Uri(this["packagelist", "http://packages.example/PackageList.xml"]);
-                    wc.DownloadFile(uriPackageList, filenamePackageList);
+                    using (wc) wc.DownloadFile(uriPackageList, filenamePackageList);
                     if (File.Exists(filenamePackageList))
                     {
                         XmlDocument doc = new XmlDocument();
@@ -460,7 +462,8 @@ namespace SudokuPanel
                 }
                 foreach (XmlElement xmlOne in root.ChildNodes)
                 {
-                    m_props[xmlOne.Name] = xmlOne.GetAttribute("value");
+                    if (xmlOne.Name != "workpath")    // 工作目录总是程序启动的目录
+                        m_props[xmlOne.Name] = xmlOne.GetAttribute("value");
                 }
             }
         }

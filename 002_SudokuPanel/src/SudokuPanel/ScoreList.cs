@@ -96,7 +96,7 @@ namespace SudokuPanel
                     if (pubfun.str2int(strUndoCount) > 0)
                     {
                         undo += strUndoCount + "次";
-                        if (pubfun.str2int(strUndoCount) > 0)
+                        if (pubfun.str2int(strUndoSteps) > 0)
                         {
                             undo += strUndoSteps + "步";
                         }
@@ -126,6 +126,7 @@ namespace SudokuPanel
             }
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(tabControl1_SelectedIndexChanged);
             tabControl1.SelectedIndex = lvl - 1;
+            checkButtonEnabled();   // 第一页本来就已选中时不会触发 SelectedIndexChanged
             this.ResumeLayout();    // 解锁界面
         }
 

@@ -423,10 +423,10 @@ namespace SudokuPanel
         }
         public Color get_hint_color(string strc)
         {
-            foreach (Color c in Enum.GetValues(typeof(Color)))
+            foreach (KnownColor c in Enum.GetValues(typeof(KnownColor)))
             {
                 if (c.ToString() == strc)
-                    return c;
+                    return Color.FromKnownColor(c);
             }
             return Color.Black;
         }
@@ -1523,8 +1523,9 @@ namespace SudokuPanel
         {
             try
             {
-                int lvl = get_lvl(this.strCurrentSudoku);
-                if (lvl > 0 && lvl <= ConfigInfo.lvlList.Length)
+                string str = this.strCurrentSudoku;
+                int lvl = get_lvl(str);
+                if (lvl > 0 && lvl <= ConfigInfo.lvlList.Length && str == this.strCurrentSudoku)   // 评级期间换了题目则不用这个结果
                 {
                     nLvlInfo = lvl;
                     strLvlInfo = get_lvl_str(nLvlInfo);
@@ -2334,6 +2335,8 @@ namespace SudokuPanel
             {
                 if (test)
                     return true;
+                while (m_ops.Count > m_current_op)  // 已撤销的步骤不再撤销
+                    m_ops.RemoveAt(m_ops.Count - 1);
                 int x = 0;
                 for (int i = m_ops.Count - 1; i >= 0; i--)
                 {
@@ -2493,6 +2496,7 @@ namespace SudokuPanel
                 hint_op = ops[i];
                 for (; i < ops.Count; i++)
                 {
+                    hint_op = ops[i];
                     if (ops[i].m_op == operation.opname.set_candidate_none)
                     {
                         foreach (Point p in ops[i].m_points)
@@ -2634,7 +2638,6 @@ namespace SudokuPanel
 
         private void buttonUndoError_Click(object sender, EventArgs e)
         {
-            this.undo_count++;
             undoErrorStep(false);
         }
 

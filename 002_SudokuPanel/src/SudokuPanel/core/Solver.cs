@@ -679,7 +679,7 @@ namespace SudokuPanel
 						lattices = pubfun.comb3;
 						break;
 					case 4:
-						helper = operation.SolveHelper.NakedQuad;
+						helper = operation.SolveHelper.HiddenQuad;
 						lattices = pubfun.comb4;
 						break;
 				}
