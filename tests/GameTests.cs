@@ -305,6 +305,11 @@ public class GameTests
         System.Threading.Thread.Sleep(3000);    // 后台线程不能用它的旧内容覆盖别人写入的题库
         Assert.Contains(Home.Other, File.ReadAllText(other));
         ci.notifyExit();
+        SudokuLibrary kept = new SudokuLibrary(other, 1);
+        File.WriteAllText(other, "<lvl");        // 另一个程序正写到一半
+        kept.Reload();
+        kept.Save();
+        Assert.Contains(Home.Other, File.ReadAllText(other));
         foreach (string p in files.Where(File.Exists))
         {
             SudokuLibrary lib = new SudokuLibrary(p, 0);

@@ -74,9 +74,14 @@ public class ImporterTests
         ConfigInfo ci = (ConfigInfo)Home.StartIn(typeof(ConfigInfo), dir, "<sl_check_interval value=\"1000\" />" +
             "<workpath value=\"" + Path.Combine(Home.Dir, "moved") + "\" />");   // 上次运行时的目录已不在了
         Home.Wait(() => File.Exists(Path.Combine(dir, "lvl5.xml")), 20);   // 第一轮检查已保存全部题库
-        new SudokuLibrary(Path.Combine(dir, "lvl1.xml"), 1).insertSudoku(Home.Easy, true);
+        SudokuLibrary lvl1 = new SudokuLibrary(Path.Combine(dir, "lvl1.xml"), 1);
+        lvl1.insertSudoku(Home.Easy, true);
         Thread.Sleep(2000);
         ci.notifyExit();
+        Assert.Contains(Home.Easy, File.ReadAllText(Path.Combine(dir, "lvl1.xml")));
+        File.WriteAllText(Path.Combine(dir, "lvl1.xml"), "");    // 另一个程序正写到一半
+        lvl1.Reload();
+        lvl1.Save();
         Assert.Contains(Home.Easy, File.ReadAllText(Path.Combine(dir, "lvl1.xml")));
         Assert.Contains("<build_sudoku_library value=\"1\" />", File.ReadAllText(Path.Combine(dir, "Config.xml")));
     }

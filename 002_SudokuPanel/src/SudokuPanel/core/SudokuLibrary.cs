@@ -39,11 +39,13 @@ namespace SudokuPanel
             {
                 try
                 {
-                    xmlDoc.Load(strLibraryFile);
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(strLibraryFile);
+                    xmlDoc = doc;
                 }
                 catch (Exception)
                 {
-                    xmlDoc = new XmlDocument();
+                    // 读不出来时（例如别的程序正在写）保留已载入的题目，免得保存时清空题库
                 }
             }
             else
